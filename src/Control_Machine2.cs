@@ -14,6 +14,7 @@ public class Control_Machine2 : MonoBehaviour {
 	public static bool cauraOff;
 	private int bulletfired = 0;	 
 	public static bool stuck;
+	public static bool zadnjiMetak;
 
 	private Vector3 screenPoint;
 	private Vector3 offset;
@@ -160,8 +161,7 @@ public class Control_Machine2 : MonoBehaviour {
 		count.brojMetkova = brojmetkova;
 		count.brojMaxMetkova = BulletNum;
 	
-		// In slow motion all sounds are pitched down along with timeScale. LockAudio is not set
-		// back to pitch 1 in the else branch.
+		// In slow motion all sounds are pitched down along with timeScale.
 		if (_gameControl.slowmo) {
 			TrigerAudio.pitch = 0.5f;
 			thisShoot.pitch = 0.5f;
@@ -172,6 +172,7 @@ public class Control_Machine2 : MonoBehaviour {
 			TrigerAudio.pitch = 1f;
 			thisShoot.pitch = 1f;
 			thisShoot2.pitch = 1f;
+			LockAudio.pitch = 1f;
 			Time.timeScale = 1f;
 		}
 

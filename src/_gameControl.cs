@@ -128,8 +128,6 @@ public class _gameControl : MonoBehaviour
 
         // RESET Mirror 
         Mirror.Ogled = false;
-        // Saved under "Ogled"; the Escape handler below saves under "Ogl", so the two write
-        // different keys.
         PlayerPrefs.SetInt("Ogled", (Mirror.Ogled ? 1 : 0));
         PlayerPrefs.Save();
     }
@@ -138,9 +136,9 @@ public class _gameControl : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Slow motion applies only on screen 3 while settings are closed; fixedDeltaTime is scaled
+        // Slow motion applies only on screen 2 while settings are closed; fixedDeltaTime is scaled
         // too, so physics steps stay in proportion, for example 0.02 * 0.25 = 0.005 seconds.
-        if (slowmo && menuInt == 3 && !guicontrol.settingsBool)
+        if (slowmo && menuInt == 2 && !guicontrol.settingsBool)
         {
             Time.timeScale = 0.25f;
             Time.fixedDeltaTime = 0.02f * Time.timeScale;
@@ -243,7 +241,7 @@ public class _gameControl : MonoBehaviour
                             {
                                 GameObject.Find("Canvas").SendMessage("CallIN");
                                 Mirror.Ogled = false;
-                                PlayerPrefs.SetInt("Ogl", (Mirror.Ogled ? 1 : 0));
+                                PlayerPrefs.SetInt("Ogled", (Mirror.Ogled ? 1 : 0));
                                 PlayerPrefs.Save();
                                 guicontrol.infoOn = false;
                             }

@@ -32,10 +32,10 @@ public class caura : MonoBehaviour {
         }
 
 
-        Control.cauraOff = false;
+        Control_Machine2.cauraOff = false;
 
         animacija = this.GetComponent<Animator>();
-        if (Control.stuck == false)
+        if (Control_Machine2.stuck == false)
         {
             StartCoroutine("cauraWait");
             // Random.Range with ints excludes the maximum, so the result is 1 to 3 and the default
@@ -62,7 +62,7 @@ public class caura : MonoBehaviour {
         else
         {
             animacija.Play("Stuck");
-            // yes marks a stuck shell, which Update destroys once Control.stuck becomes false.
+            // yes marks a stuck shell, which Update destroys once Control_Machine2.stuck becomes false.
             yes = true;
         }
 
@@ -89,7 +89,7 @@ public class caura : MonoBehaviour {
 
     void Update()
     {
-        if (Control.stuck == false && yes == true)
+        if (Control_Machine2.stuck == false && yes == true)
         {
             yes = false;
             Destroy(gameObject);

@@ -35,7 +35,7 @@ public class gizmo : MonoBehaviour
 
     void Start()
     {
-        Control.firstRecoil = true;
+        Control_Machine2.firstRecoil = true;
         Control_Rifle.firstRecoil = true;
 
         sent = true;
@@ -51,13 +51,13 @@ public class gizmo : MonoBehaviour
         Parent = gameObject.transform.parent.parent.gameObject;
         Skala = Parent.GetComponent<Transform>().localScale.x;
 
-        Control.zadnjiMetak = false;
+        Control_Machine2.zadnjiMetak = false;
         Control_Rifle.zadnjiMetak = false;
     }
 
     void Update()
     {
-        if (!Control.repetirOn || !Control_Rifle.repetirOn)
+        if (!Control_Machine2.repetirOn || !Control_Rifle.repetirOn)
         {
             if (_gameControl.mirror)
             {
@@ -85,7 +85,7 @@ public class gizmo : MonoBehaviour
         if (!guicontrol.settingsBool)
         {
 
-            if (!Control.stuck)
+            if (!Control_Machine2.stuck)
             {
                 isOn = true;
                 shakeRotate.rotateFloat = 0.1f;
@@ -136,7 +136,7 @@ public class gizmo : MonoBehaviour
 
         if (isOn == true)
         {
-            if ((Control.brojmetkova > 0 && !Control.firstRecoil) || (Control_Rifle.brojmetkova > 0 && !Control_Rifle.firstRecoil)) 
+            if ((Control_Machine2.brojmetkova > 0 && !Control_Machine2.firstRecoil) || (Control_Rifle.brojmetkova > 0 && !Control_Rifle.firstRecoil)) 
             {
 
                 if (!_gameControl.ammo)
@@ -148,7 +148,7 @@ public class gizmo : MonoBehaviour
                 }
                 else
                 {
-                    if(Control.dugmeOn == false)
+                    if(Control_Machine2.dugmeOn == false)
                     {
                         objectB.SendMessage("metakOn");
                     
@@ -250,7 +250,7 @@ public class gizmo : MonoBehaviour
             {
                 repet.Play("repetir");
 
-                Debug.Log("zadnjiMetak je " + Control.zadnjiMetak);
+                Debug.Log("zadnjiMetak je " + Control_Machine2.zadnjiMetak);
                 Debug.Log("Control_Rifle.zadnjiMetak je " + Control_Rifle.zadnjiMetak);
             }
         }
@@ -289,16 +289,16 @@ public class gizmo : MonoBehaviour
         }
 
 
-        if (Control.firstRecoil == false)
+        if (Control_Machine2.firstRecoil == false)
         {
-            Control.zadnjiMetak = false;
+            Control_Machine2.zadnjiMetak = false;
             Control_Rifle.zadnjiMetak = false;
 
         }
 
         if (Control_Rifle.firstRecoil == false)
         {
-            Control.zadnjiMetak = false;
+            Control_Machine2.zadnjiMetak = false;
             Control_Rifle.zadnjiMetak = false;
         }
 
