@@ -97,8 +97,10 @@ public class MenuTests
         Assert.Equal(0, _gameControl.menuInt);
         Assert.Null(GameObject.Find("MeniRotate(Clone)"));
         Assert.NotNull(GameObject.Find("Menu(Clone)"));
+        PlayerPrefs.DeleteKey("Ogled");
         Play.Run("click Canvas info", "key Escape", "wait 1");
         Assert.False(guicontrol.infoOn);
+        Assert.True(PlayerPrefs.HasKey("Ogled"));
         Assert.Null(GameObject.Find("panelExit"));
     }
 
