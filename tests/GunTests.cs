@@ -37,7 +37,7 @@ public class GunTests
     [Fact]
     public void FirstRackArmsAndRackWithRoundChamberedCostsOne()
     {
-        Play.Game("tap dugme", "wait 1");
+        Play.Game();
         Play.Run("tap dugme", "wait 1");
         Assert.True(Control_Machine2.firstRecoil);
         string printed = Play.Run("drag repetirP -2", "release", "wait 1");
@@ -78,8 +78,8 @@ public class GunTests
     [Fact]
     public void TriggerClicksEmptyBeforeFirstRackOrWithoutMagazine()
     {
-        Play.Game("tap dugme", "wait 1");
-        string printed = Play.Run("tap okidac", "wait 0.5");
+        Play.Game();
+        string printed = Play.Run("tap dugme", "wait 1", "tap okidac", "wait 0.5");
         Assert.Contains("sound: Telo prazan", printed);
         Assert.DoesNotContain("pucanj", printed);
         Play.Game();
