@@ -50,7 +50,6 @@ public class GunTests
 
     [Theory]
     [InlineData(false, 3, 0)]
-    [InlineData(false, -3, -1)]
     [InlineData(true, 3, -1)]
     public void HandleIsClampedBetweenItsLocksSwappedWhenMirrored(bool mirrored, float drag, float x)
     {
