@@ -628,8 +628,8 @@ public class Control_Machine2 : MonoBehaviour {
 
 	/// <summary>
 	/// Steps through the selector positions 1 to lock_state_num and wraps back to 1. Guns without
-	/// rafal jump back to 1 at case 2 or 3, so they only swap between two modes. Case 4 sets 0 so
-	/// the next tap lands on 1.
+	/// rafal set 0 at case 2, so they only swap between two modes. Case 4 sets 0 too, so the next
+	/// tap lands on 1.
 	/// </summary>
 	private void kocnicaMode () {
 
@@ -671,7 +671,7 @@ public class Control_Machine2 : MonoBehaviour {
 				kocnicaA.Play ("semi_auto");
 
 				kocnicaOn = true;
-				swtichKocnica = 1;
+				swtichKocnica = 0;
 			}
 			break;
 		case 3:
@@ -766,7 +766,7 @@ public class Control_Machine2 : MonoBehaviour {
 	private void okidacStopGui () {
 
 
-		okidacA.Play ("okidacstop");
+		okidacA.Play ("okidacStop");
 
 		rafalBool = false;
 

@@ -57,7 +57,7 @@ public class gizmo : MonoBehaviour
 
     void Update()
     {
-        if (!Control_Machine2.repetirOn || !Control_Rifle.repetirOn)
+        if (!Control_Machine2.repetirOn && !Control_Rifle.repetirOn)
         {
             if (_gameControl.mirror)
             {

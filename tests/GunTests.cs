@@ -96,7 +96,7 @@ public class GunTests
     }
 
     [Fact]
-    public void LastRoundSmokesOneSecondLater()
+    public void LastRoundSmokesOneSecondLaterAndLeavesTheHandleLockedBack()
     {
         Play.Armed();
         string printed = Play.Run("tap kocnica", "press okidac", "wait 5", "release");
@@ -104,6 +104,8 @@ public class GunTests
         int smoke = printed.IndexOf("particles: Smoke emit 30");
         Assert.True(smoke > printed.LastIndexOf("pucanj"));
         Assert.Equal(smoke, printed.LastIndexOf("particles: Smoke emit 30"));
+        Play.Run("drag repetirP 1", "release");
+        Assert.Equal(-1, GameObject.Find("repetirP").transform.localPosition.x);
     }
 
     [Fact]
@@ -119,7 +121,7 @@ public class GunTests
         Play.New();
         Play.Run("tap HandGunsButtOn", "wait 1", "click MeniRotate(Clone) gunPlus", "tap MeniRotate(Clone)", "wait 0.5");
         Assert.Contains("animation: kocnica semi_auto", Play.Run("tap kocnica"));
-        Assert.Contains("animation: kocnica semi_auto", Play.Run("tap kocnica"));
+        Assert.Contains("animation: kocnica auto_locked", Play.Run("tap kocnica"));
         Assert.False(Gun().rafalBo);
     }
 
