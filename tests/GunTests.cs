@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Jobs 4-11: the machine gun on the game screen, its settings, counter and shells.
+/// The machine gun on the game screen, its settings, counter and shells.
 /// </summary>
 public class GunTests
 {

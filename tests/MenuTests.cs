@@ -3,7 +3,7 @@ using UnityStandardAssets.ImageEffects;
 using Xunit;
 
 /// <summary>
-/// Jobs 1-3 and 12-14: main menu, selection, game start, back key, exit dialog, store callbacks.
+/// Main menu, selection, game start, back key, exit dialog, store callbacks.
 /// </summary>
 public class MenuTests
 {
