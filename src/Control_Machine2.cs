@@ -48,7 +48,7 @@ public class Control_Machine2 : MonoBehaviour {
 
 	public bool kocnicaOn;
 	public bool machine_gun;
-	private int swtichKocnica = 1;
+	private int switchKocnica = 1;
 
 	public bool rafal;
 	public bool puska;
@@ -633,14 +633,14 @@ public class Control_Machine2 : MonoBehaviour {
 	/// </summary>
 	private void kocnicaMode () {
 
-		if(swtichKocnica != lock_state_num){
+		if(switchKocnica != lock_state_num){
 
-			swtichKocnica += 1;
+			switchKocnica += 1;
 		}else{
 
-			swtichKocnica = 1;
+			switchKocnica = 1;
 		}
-		switch (swtichKocnica) {
+		switch (switchKocnica) {
 		case 1:
 			
 
@@ -671,7 +671,7 @@ public class Control_Machine2 : MonoBehaviour {
 				kocnicaA.Play ("semi_auto");
 
 				kocnicaOn = true;
-				swtichKocnica = 0;
+				switchKocnica = 0;
 			}
 			break;
 		case 3:
@@ -687,7 +687,7 @@ public class Control_Machine2 : MonoBehaviour {
 
 				kocnicaA.Play ("auto_semi");
 				kocnicaOn = true;
-				swtichKocnica = 1;
+				switchKocnica = 1;
 			}
 			break;
 		case 4:
@@ -695,7 +695,7 @@ public class Control_Machine2 : MonoBehaviour {
 			rafalBool = true;
 			rafalBo = true;
 			kocnicaOn = false;
-			swtichKocnica = 0;
+			switchKocnica = 0;
 			break;
 		}
 
