@@ -385,8 +385,8 @@ public class Control_Machine2 : MonoBehaviour {
 					if(brojmetkova == 1){
 						StartCoroutine("sacekajSmoke");
 					}
-					transform.parent.transform.Find("eff_pucaj").GetComponent<ParticleSystem>().enableEmission = true;
-					transform.parent.transform.Find("eff_pucaj").GetComponent<ParticleSystem>().Play();
+					transform.parent.Find("eff_pucaj").GetComponent<ParticleSystem>().enableEmission = true;
+					transform.parent.Find("eff_pucaj").GetComponent<ParticleSystem>().Play();
 					SmokeAnim ();
 					pucao = true;
 				
@@ -600,9 +600,7 @@ public class Control_Machine2 : MonoBehaviour {
 					
 					using (AndroidJavaObject currentActivity = unityClass.GetStatic<AndroidJavaObject>("currentActivity")) {
 
-						currentActivity.Call ("Flash", new object[] {
-							string.Empty
-						});
+						currentActivity.Call ("Flash", string.Empty);
 
 					}
 				}
@@ -615,9 +613,7 @@ public class Control_Machine2 : MonoBehaviour {
 				using (AndroidJavaClass unityClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer")) {
 					using (AndroidJavaObject currentActivity = unityClass.GetStatic<AndroidJavaObject>("currentActivity")) {
 
-						currentActivity.Call ("Vibrate", new object[] {
-							string.Empty
-						});
+						currentActivity.Call ("Vibrate", string.Empty);
 
 					}
 				}

@@ -89,7 +89,7 @@ public class _gameControl : MonoBehaviour
 
         if (_gameControl.menuInt == 1)
         {
-            GameObject.Find("Canvas").gameObject.SendMessage("back");
+            GameObject.Find("Canvas").SendMessage("back");
         }
     }
 
@@ -100,7 +100,7 @@ public class _gameControl : MonoBehaviour
         Pozadina.color = new Color(102f/255f, 102f/255f, 102f/255f);
         // Fetched once here; loading later switches it on for the game screen and off for the main
         // menu, so it must exist on the main camera.
-        skripta = Camera.main.GetComponent<ColorCorrectionRamp>() as MonoBehaviour;
+        skripta = Camera.main.GetComponent<ColorCorrectionRamp>();
         
         skripta.enabled = false;
 
@@ -186,7 +186,7 @@ public class _gameControl : MonoBehaviour
                     {
                         moreGamesPanel.SetActive(false);
                         guicontrol.moreGamesActive = false;
-                        GameObject.Find("Canvas").gameObject.SendMessage("mGamesBooFALSE");
+                        GameObject.Find("Canvas").SendMessage("mGamesBooFALSE");
                     }
                     else
                     {
@@ -215,7 +215,7 @@ public class _gameControl : MonoBehaviour
                         {
                             moreGamesPanel.SetActive(false);
                             guicontrol.moreGamesActive = false;
-                            GameObject.Find("Canvas").gameObject.SendMessage("mGamesBooFALSE");
+                            GameObject.Find("Canvas").SendMessage("mGamesBooFALSE");
 
 
                         }
@@ -398,7 +398,7 @@ public class _gameControl : MonoBehaviour
 
                     // The prefab to spawn is named by swipeX.pozicija and must exist under
                     // Resources, or Instantiate fails.
-                    GameObject go = Instantiate(Resources.Load(string.Empty + swipeX.pozicija)) as GameObject;
+                    GameObject go = Instantiate(Resources.Load(swipeX.pozicija.ToString())) as GameObject;
                     go.transform.parent = GameObject.Find("TheGame").transform;
                     // The spawned name, including the "(Clone)" suffix, is logged and sent to
                     // analytics.
@@ -454,7 +454,7 @@ public class _gameControl : MonoBehaviour
                         if (revoBool == false)
                         {
 
-                            Destroy(GameObject.Find(string.Empty + gunNum + "(Clone)"));
+                            Destroy(GameObject.Find(gunNum + "(Clone)"));
                             Destroy(GameObject.Find("HandgunMenu(Clone)"));
                             Destroy(GameObject.Find("Menu(Clone)"));
 
@@ -498,14 +498,14 @@ public class _gameControl : MonoBehaviour
                     revoBool = false;
                     // Removes gun and menu instances by clone name; Destroy takes effect at the
                     // end of the frame, which is why the Find below waits a frame first.
-                    Destroy(GameObject.Find(string.Empty + gunNum + "R(Clone)"));
+                    Destroy(GameObject.Find(gunNum + "R(Clone)"));
                     Destroy(GameObject.Find("RevolverMenu(Clone)"));
                     Destroy(GameObject.Find("HandgunMenu(Clone)"));
                     Destroy(GameObject.Find("Menu(Clone)"));
 
                     yield return new WaitForEndOfFrame();
 
-                    Destroy(GameObject.Find(string.Empty + gunNum + "(Clone)"));
+                    Destroy(GameObject.Find(gunNum + "(Clone)"));
 
                     // Guards against spawning a second main menu when RemoveExitPanel has already
                     // made one.

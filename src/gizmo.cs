@@ -186,7 +186,7 @@ public class gizmo : MonoBehaviour
                 {
                     if (sent == true)
                     {
-                        objectB.gameObject.SendMessage("RepBackSnd");
+                        objectB.SendMessage("RepBackSnd");
                         sent = false;
                     }
 
@@ -235,7 +235,7 @@ public class gizmo : MonoBehaviour
         {
             if (transform.localPosition.x > XlockMax / 5)
             {
-                objectB.gameObject.SendMessage("RepFwdSnd");
+                objectB.SendMessage("RepFwdSnd");
                 sent = true;
             }
         }
