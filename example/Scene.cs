@@ -44,7 +44,6 @@ public static class Scene
         {
             new GameObject(particles).AddComponent<ParticleSystem>();
         }
-        new GameObject("Kundak").AddComponent<Animation>();
 
         Resources.Register("Menu", Menu);
         Resources.Register("MeniRotate", MeniRotate);

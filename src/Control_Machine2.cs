@@ -390,9 +390,6 @@ public class Control_Machine2 : MonoBehaviour {
 					SmokeAnim ();
 					pucao = true;
 				
-					GameObject kundakGO = GameObject.Find("Kundak");
-					Animation kundakA = kundakGO.GetComponent<Animation>();
-
 					teloA["shake"].normalizedTime = 0f;
 					teloA["shake"].speed = 2.5f;
 					teloA.Play("shake");
@@ -498,9 +495,6 @@ public class Control_Machine2 : MonoBehaviour {
 	IEnumerator shakeWait () {
 
 		yield return new WaitForSeconds (0.02f);
-
-		GameObject kundakGO = GameObject.Find("Kundak");
-		Animation kundakA = kundakGO.GetComponent<Animation>();
 
 	}
 

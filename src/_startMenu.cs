@@ -71,8 +71,6 @@ public class _startMenu : MonoBehaviour {
                     // the selection screen.
                     _gameControl.menuInt = 1;
 
-                    // Setting Gun pos
-                    int value = PlayerPrefs.GetInt("pozOruzja");
                     
 
 
