@@ -325,7 +325,7 @@ public class Control_Machine2 : MonoBehaviour {
 
 	#endregion 
 
-	#region Aniamcije
+	#region Animacije
 
 	private void ShellsAnim () {
 

@@ -123,7 +123,7 @@ public class _gameControl : MonoBehaviour
         // and Update would not trigger it.
         StartCoroutine("loading");
         // Range with ints excludes the upper bound, so the result is 1 to 5.
-        BulletNum = UnityEngine.Random.Range(1, 6);
+        BulletNum = Random.Range(1, 6);
 
 
         // RESET Mirror 
